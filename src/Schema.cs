@@ -789,5 +789,435 @@ namespace Common
             dt.PrimaryKey = PrimaryKeyColumns;
             return dt;
         }
+
+        /// <summary>
+        /// Builds the Acpermission entry layout, keyed by AcpermissionID.
+        /// </summary>
+        public DataTable acpermission()
+        {
+            return entryTable("Acpermission", null);
+        }
+
+        /// <summary>
+        /// Builds the save log layout. FillLink writes the saved entry's key and table name, this
+        /// machine's address and name, and the version into each log row.
+        /// </summary>
+        public DataTable logmast()
+        {
+            DataTable dt = entryTable("Logmast", null);
+
+            DataColumn dcFactTableId = new DataColumn("FactTableId");
+            dcFactTableId.DataType = System.Type.GetType("System.String");
+            dcFactTableId.AllowDBNull = true;
+            dt.Columns.Add(dcFactTableId);
+
+            DataColumn dcFactTblName = new DataColumn("FactTblName");
+            dcFactTblName.DataType = System.Type.GetType("System.String");
+            dcFactTblName.AllowDBNull = true;
+            dt.Columns.Add(dcFactTblName);
+
+            DataColumn dcSystemId = new DataColumn("SystemId");
+            dcSystemId.DataType = System.Type.GetType("System.String");
+            dcSystemId.AllowDBNull = true;
+            dt.Columns.Add(dcSystemId);
+
+            DataColumn dcSystemName = new DataColumn("SystemName");
+            dcSystemName.DataType = System.Type.GetType("System.String");
+            dcSystemName.AllowDBNull = true;
+            dt.Columns.Add(dcSystemName);
+
+            DataColumn dcAppVer = new DataColumn("AppVer");
+            dcAppVer.DataType = System.Type.GetType("System.String");
+            dcAppVer.AllowDBNull = true;
+            dt.Columns.Add(dcAppVer);
+
+            DataColumn dcOID = new DataColumn("OID");
+            dcOID.DataType = System.Type.GetType("System.String");
+            dcOID.AllowDBNull = true;
+            dt.Columns.Add(dcOID);
+
+            return dt;
+        }
+
+        /// <summary>
+        /// Builds the Acunicode entry layout, keyed by AcunicodeID.
+        /// </summary>
+        public DataTable acunicode()
+        {
+            return entryTable("Acunicode", null);
+        }
+
+        /// <summary>
+        /// Builds the Acmast entry layout, keyed by AcmastID.
+        /// </summary>
+        public DataTable acmast()
+        {
+            return entryTable("Acmast", null);
+        }
+
+        /// <summary>
+        /// Builds the AcNoSec entry layout, linked to its Acmast master row by AcmastID.
+        /// </summary>
+        public DataTable acNoSec()
+        {
+            return entryTable("AcNoSec", "AcmastID");
+        }
+
+        /// <summary>
+        /// Builds the AcLinkHasSub entry layout, linked to its Acmast master row by AcmastID.
+        /// </summary>
+        public DataTable acLinkHasSub()
+        {
+            return entryTable("AcLinkHasSub", "AcmastID");
+        }
+
+        /// <summary>
+        /// Builds the AcHdExtra entry layout, linked to its Acmast master row by AcmastID.
+        /// </summary>
+        public DataTable acHdExtra()
+        {
+            return entryTable("AcHdExtra", "AcmastID");
+        }
+
+        /// <summary>
+        /// Builds the AcOp entry layout, linked to its Acmast master row by AcmastID.
+        /// </summary>
+        public DataTable acOp()
+        {
+            return entryTable("AcOp", "AcmastID");
+        }
+
+        /// <summary>
+        /// Builds the P20AcHdExtra entry layout, linked to its Acmast master row by AcmastID.
+        /// </summary>
+        public DataTable p20AcHdExtra()
+        {
+            return entryTable("P20AcHdExtra", "AcmastID");
+        }
+
+        /// <summary>
+        /// Builds the AcList entry layout, keyed by AcListID.
+        /// </summary>
+        public DataTable acList()
+        {
+            return entryTable("AcList", null);
+        }
+
+        /// <summary>
+        /// Builds the AllList entry layout, keyed by AllListID.
+        /// </summary>
+        public DataTable allList()
+        {
+            return entryTable("AllList", null);
+        }
+
+        /// <summary>
+        /// Builds the AllMast entry layout, keyed by AllMastID.
+        /// </summary>
+        public DataTable allMast()
+        {
+            return entryTable("AllMast", null);
+        }
+
+        /// <summary>
+        /// Builds the BillTypeSet entry layout, linked to its AllMast master row by AllMastID.
+        /// </summary>
+        public DataTable billTypeSet()
+        {
+            return entryTable("BillTypeSet", "AllMastID");
+        }
+
+        /// <summary>
+        /// Builds the BillRight entry layout, linked to its AllMast master row by AllMastID.
+        /// </summary>
+        public DataTable billRight()
+        {
+            return entryTable("BillRight", "AllMastID");
+        }
+
+        /// <summary>
+        /// Builds the BillRepXLayout entry layout, linked to its AllMast master row by AllMastID.
+        /// </summary>
+        public DataTable billRepXLayout()
+        {
+            return entryTable("BillRepXLayout", "AllMastID");
+        }
+
+        /// <summary>
+        /// Builds the BillMeta entry layout, linked to its AllMast master row by AllMastID.
+        /// </summary>
+        public DataTable billMeta()
+        {
+            return entryTable("BillMeta", "AllMastID");
+        }
+
+        /// <summary>
+        /// Builds the TradeConfig entry layout, linked to its AllMast master row by AllMastID.
+        /// </summary>
+        public DataTable tradeConfig()
+        {
+            return entryTable("TradeConfig", "AllMastID");
+        }
+
+        /// <summary>
+        /// Builds the TermMast entry layout, linked to its AllMast master row by AllMastID.
+        /// </summary>
+        public DataTable termMast()
+        {
+            return entryTable("TermMast", "AllMastID");
+        }
+
+        /// <summary>
+        /// Builds the CalcTmpM entry layout, keyed by CalcTmpMID.
+        /// </summary>
+        public DataTable calcTmpM()
+        {
+            return entryTable("CalcTmpM", null);
+        }
+
+        /// <summary>
+        /// Builds the CalcTmpD entry layout, linked to its CalcTmpM master row by CalcTmpMID.
+        /// </summary>
+        public DataTable calcTmpD()
+        {
+            return entryTable("CalcTmpD", "CalcTmpMID");
+        }
+
+        /// <summary>
+        /// Builds the CommentMast entry layout, keyed by CommentMastID.
+        /// </summary>
+        public DataTable commentMast()
+        {
+            return entryTable("CommentMast", null);
+        }
+
+        /// <summary>
+        /// Builds the Company entry layout, keyed by CompanyID.
+        /// </summary>
+        public DataTable company()
+        {
+            return entryTable("Company", null);
+        }
+
+        /// <summary>
+        /// Builds the ConfigCategory entry layout, keyed by ConfigCategoryID.
+        /// </summary>
+        public DataTable configCategory()
+        {
+            return entryTable("ConfigCategory", null);
+        }
+
+        /// <summary>
+        /// Builds the ConfigMast entry layout, keyed by ConfigMastID.
+        /// </summary>
+        public DataTable configMast()
+        {
+            return entryTable("ConfigMast", null);
+        }
+
+        /// <summary>
+        /// Builds the ConfigSub entry layout, linked to its ConfigMast master row by ConfigMastID.
+        /// </summary>
+        public DataTable configSub()
+        {
+            return entryTable("ConfigSub", "ConfigMastID");
+        }
+
+        /// <summary>
+        /// Builds the UserConfig entry layout, linked to its ConfigMast master row by ConfigMastID.
+        /// </summary>
+        public DataTable userConfig()
+        {
+            return entryTable("UserConfig", "ConfigMastID");
+        }
+
+        /// <summary>
+        /// Builds the InstallerNote entry layout, keyed by InstallerNoteID.
+        /// </summary>
+        public DataTable installerNote()
+        {
+            return entryTable("InstallerNote", null);
+        }
+
+        /// <summary>
+        /// Builds the Stocktrmast entry layout, keyed by StocktrmastID.
+        /// </summary>
+        public DataTable stocktrmast()
+        {
+            return entryTable("Stocktrmast", null);
+        }
+
+        /// <summary>
+        /// Builds the Stocktrdet entry layout, linked to its Stocktrmast master row by StocktrmastID.
+        /// </summary>
+        public DataTable stocktrdet()
+        {
+            return entryTable("Stocktrdet", "StocktrmastID");
+        }
+
+        /// <summary>
+        /// Builds the AcmastK entry layout, linked to its Acmast master row by AcmastID.
+        /// </summary>
+        public DataTable acmastK()
+        {
+            return entryTable("AcmastK", "AcmastID");
+        }
+
+        /// <summary>
+        /// Builds the AcExtra entry layout, linked to its Acmast master row by AcmastID.
+        /// </summary>
+        public DataTable acExtra()
+        {
+            return entryTable("AcExtra", "AcmastID");
+        }
+
+        /// <summary>
+        /// Builds the AcNote entry layout, linked to its Acmast master row by AcmastID.
+        /// </summary>
+        public DataTable acNote()
+        {
+            return entryTable("AcNote", "AcmastID");
+        }
+
+        /// <summary>
+        /// Builds the PledgeSalary entry layout, linked to its Acmast master row by AcmastID.
+        /// </summary>
+        public DataTable pledgeSalary()
+        {
+            return entryTable("PledgeSalary", "AcmastID");
+        }
+
+        /// <summary>
+        /// Builds the Nominee entry layout, linked to its Acmast master row by AcmastID.
+        /// </summary>
+        public DataTable nominee()
+        {
+            return entryTable("Nominee", "AcmastID");
+        }
+
+        /// <summary>
+        /// Builds the Supportlog entry layout, keyed by SupportlogID.
+        /// </summary>
+        public DataTable supportlog()
+        {
+            return entryTable("Supportlog", null);
+        }
+
+        /// <summary>
+        /// Builds the TaxAct entry layout, keyed by TaxActID.
+        /// </summary>
+        public DataTable taxAct()
+        {
+            return entryTable("TaxAct", null);
+        }
+
+        /// <summary>
+        /// Builds a table named tableName with its required key column tableName + "ID" as the
+        /// PrimaryKey, the master's key column when masterIdName is given, and the entry columns
+        /// that itMast() carries, with the same types, nullability and defaults.
+        /// </summary>
+        private DataTable entryTable(string tableName, string masterIdName)
+        {
+            DataTable dt = new DataTable(tableName);
+            DataColumn dcId = new DataColumn(tableName + "ID");
+            dcId.DataType = System.Type.GetType("System.String");
+            dcId.AllowDBNull = false;
+            dt.Columns.Add(dcId);
+
+            if (masterIdName != null)
+            {
+                DataColumn dcMasterId = new DataColumn(masterIdName);
+                dcMasterId.DataType = System.Type.GetType("System.String");
+                dcMasterId.AllowDBNull = true;
+                dt.Columns.Add(dcMasterId);
+            }
+
+            DataColumn dcR = new DataColumn("R");
+            dcR.DataType = System.Type.GetType("System.Int16");
+            dcR.AllowDBNull = false;
+            dcR.DefaultValue = 0;
+            dt.Columns.Add(dcR);
+
+            DataColumn dcT = new DataColumn("T");
+            dcT.DataType = System.Type.GetType("System.Int16");
+            dcT.AllowDBNull = false;
+            dcT.DefaultValue = 0;
+            dt.Columns.Add(dcT);
+
+            DataColumn dcBID = new DataColumn("BID");
+            dcBID.DataType = System.Type.GetType("System.String");
+            dcBID.AllowDBNull = true;
+            dt.Columns.Add(dcBID);
+
+            DataColumn dcSlNo = new DataColumn("SlNo");
+            dcSlNo.DataType = System.Type.GetType("System.Int32");
+            dcSlNo.AllowDBNull = false;
+            dcSlNo.DefaultValue = 0;
+            dt.Columns.Add(dcSlNo);
+
+            DataColumn dcTNO = new DataColumn("TNO");
+            dcTNO.DataType = System.Type.GetType("System.String");
+            dcTNO.AllowDBNull = false;
+            dcTNO.DefaultValue = string.Empty;
+            dt.Columns.Add(dcTNO);
+
+            DataColumn dcUCID = new DataColumn("UCID");
+            dcUCID.DataType = System.Type.GetType("System.String");
+            dcUCID.AllowDBNull = true;
+            dt.Columns.Add(dcUCID);
+
+            DataColumn dcUID = new DataColumn("UID");
+            dcUID.DataType = System.Type.GetType("System.String");
+            dcUID.AllowDBNull = true;
+            dt.Columns.Add(dcUID);
+
+            DataColumn dcUN = new DataColumn("UN");
+            dcUN.DataType = System.Type.GetType("System.String");
+            dcUN.AllowDBNull = false;
+            dcUN.DefaultValue = string.Empty;
+            dt.Columns.Add(dcUN);
+
+            DataColumn dcAP = new DataColumn("AP");
+            dcAP.DataType = System.Type.GetType("System.String");
+            dcAP.AllowDBNull = false;
+            dcAP.DefaultValue = string.Empty;
+            dt.Columns.Add(dcAP);
+
+            DataColumn dcUC = new DataColumn("UC");
+            dcUC.DataType = System.Type.GetType("System.String");
+            dcUC.AllowDBNull = false;
+            dcUC.DefaultValue = string.Empty;
+            dt.Columns.Add(dcUC);
+
+            DataColumn dcAID = new DataColumn("AID");
+            dcAID.DataType = System.Type.GetType("System.String");
+            dcAID.AllowDBNull = true;
+            dt.Columns.Add(dcAID);
+
+            DataColumn dcEDT = new DataColumn("EDT");
+            dcEDT.DataType = System.Type.GetType("System.DateTime");
+            dcEDT.AllowDBNull = false;
+            dt.Columns.Add(dcEDT);
+
+            DataColumn dcmid = new DataColumn("mid");
+            dcmid.DataType = System.Type.GetType("System.String");
+            dcmid.AllowDBNull = false;
+            dt.Columns.Add(dcmid);
+
+            DataColumn dcLocid = new DataColumn("Locid");
+            dcLocid.DataType = System.Type.GetType("System.String");
+            dcLocid.AllowDBNull = false;
+            dt.Columns.Add(dcLocid);
+
+            DataColumn dcPhId = new DataColumn("PhId");
+            dcPhId.DataType = System.Type.GetType("System.String");
+            dcPhId.AllowDBNull = false;
+            dt.Columns.Add(dcPhId);
+
+            DataColumn[] PrimaryKeyColumns = new DataColumn[1];
+            PrimaryKeyColumns[0] = dcId;
+            dt.PrimaryKey = PrimaryKeyColumns;
+            return dt;
+        }
     }
 }

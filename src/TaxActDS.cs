@@ -1,4 +1,3 @@
-using Common.DataSets;
 
 namespace Common
 {
