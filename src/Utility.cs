@@ -816,7 +816,7 @@ namespace Common
                             for (int i = 0; i < FromDs.Tables[0].Columns.Count; i++)
                             {
                                 if (ds.Tables[0].Columns.Contains(FromDs.Tables[0].Columns[i].ColumnName.ToString()))
-                                    drblank[ds.Tables[0].Columns[i].ToString()] = drforMidorHam[iLoop][FromDs.Tables[0].Columns[i].ColumnName].ToString();
+                                    drblank[FromDs.Tables[0].Columns[i].ColumnName] = drforMidorHam[iLoop][FromDs.Tables[0].Columns[i].ColumnName].ToString();
                             }
                             for (int i = 0; i < Addfieldnames.Length; i++)
                             {
@@ -841,7 +841,7 @@ namespace Common
 
         public static void Utility_RowChanging(object sender, DataRowChangeEventArgs e)
         {
-            string PrimaryKey = e.Row.Table.PrimaryKey.ToString();
+            string PrimaryKey = e.Row.Table.PrimaryKey[0].ColumnName;
             DataTable myTable= e.Row.Table;
 
             myTable.Columns[PrimaryKey].DefaultValue = GenerateId(myTable.TableName.ToString());
