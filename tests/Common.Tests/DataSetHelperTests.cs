@@ -7,7 +7,10 @@ namespace Common.Tests
 {
     public class DataSetHelperTests
     {
-        static DataSet Table(string columns, params object[] values)
+        /// <summary>
+        /// A DataSet with one string table T1 of the given columns and rows.
+        /// </summary>
+        static DataSet Table(string columns, params string[] rows)
         {
             DataSet ds = new DataSet();
             DataTable table = ds.Tables.Add("T1");
@@ -15,25 +18,82 @@ namespace Common.Tests
             {
                 table.Columns.Add(column);
             }
-            if (values.Length > 0)
+            foreach (string row in rows)
             {
-                table.Rows.Add(values);
+                table.Rows.Add(row.Split(' '));
             }
             return ds;
         }
 
         [Fact]
-        public void FillColumnFromDSInsertsNewRowsByColumnName()
+        public void FillColumnFromDSUpdatesMatchesAndInsertsNewRowsByColumnName()
         {
-            DataSet ds = Table("Id Name Bal", "1", "one", "0");
-            DataSet fromDs = Table("Name Id Amt", "two", "2", "50");
+            DataSet ds = Table("Id Name Bal", "1 one 0");
+            DataSet fromDs = Table("Name Id Amt", "uno 1 10", "two 2 50");
+
+            Utility.FillColumnFromDS(ds, fromDs, new[] { "Id|Id" }, new[] { "Bal" }, new[] { "Amt" }, false);
+            Assert.Equal(1, ds.Tables[0].Rows.Count);
 
             Utility.FillColumnFromDS(ds, fromDs, new[] { "Id|Id" }, new[] { "Bal" }, new[] { "Amt" }, true);
 
-            DataRow added = ds.Tables[0].Rows[1];
-            Assert.Equal("2", added["Id"]);
-            Assert.Equal("two", added["Name"]);
-            Assert.Equal("50", added["Bal"]);
+            Assert.Equal(new object[] { "1", "one", "10" }, ds.Tables[0].Rows[0].ItemArray);
+            Assert.Equal(new object[] { "2", "two", "50" }, ds.Tables[0].Rows[1].ItemArray);
+        }
+
+        [Fact]
+        public void DumpDSToDSCopiesSharedColumnsIntoTheSameNamedTable()
+        {
+            DataSet source = Table("Id Name Extra", "1 one x");
+            DataSet dest = Table("ID Name", "0 zero");
+            dest.Tables[0].TableName = "t1";
+            dest.AcceptChanges();
+
+            Utility.dumpDSToDS(source, dest);
+
+            DataRow copied = dest.Tables[0].Rows[1];
+            Assert.Equal(new object[] { "1", "one" }, copied.ItemArray);
+            Assert.Equal(DataRowState.Added, copied.RowState);
+        }
+
+        [Fact]
+        public void InQueryStringQuotesFlaggedOrAllValues()
+        {
+            DataSet ds = Table("Id Pick", "a 1", "b 0", "c 1");
+
+            Assert.Equal("'a','c'", Utility.inQueryString(ds, "Id", "Pick"));
+            Assert.Equal("'a','b','c'", Utility.inQueryString(ds, "Id", string.Empty));
+        }
+
+        [Fact]
+        public void SearchValueFindsOnlyANonEmptyValue()
+        {
+            DataTable table = Table("Id", "a", "").Tables[0];
+
+            Assert.True(Utility.searchValue(table, "Id", "a"));
+            Assert.False(Utility.searchValue(table, "Id", "z"));
+            Assert.False(Utility.searchValue(table, "Id", string.Empty));
+        }
+
+        [Fact]
+        public void DeleteColumnRemovesItWhereverItCanBeRemoved()
+        {
+            AccountDS ds = new AccountDS();
+
+            Utility.deleteColumn(ds, "AcmastID");
+
+            Assert.True(ds.Tables["Acmast"].Columns.Contains("AcmastID"));
+            Assert.False(ds.Tables["AcOp"].Columns.Contains("AcmastID"));
+        }
+
+        [Fact]
+        public void ClearErrorClearsEveryRow()
+        {
+            DataSet ds = Table("Id", "a");
+            ds.Tables[0].Rows[0].RowError = "bad";
+
+            Utility.clearError(ds);
+
+            Assert.False(ds.HasErrors);
         }
     }
 }
