@@ -1207,7 +1207,8 @@ namespace Common
         }
 
         /// <summary>
-        /// Same parsing as getUID, for segments starting with "password" or "pwd". The getUID
+        /// Same parsing as getUID, for segments starting with "password" or "pwd", except that the
+        /// value runs to the end of the segment, so a password may hold '='. The getUID
         /// example string gives "p".
         /// </summary>
         private String getPWD(string strConn)
@@ -1222,7 +1223,7 @@ namespace Common
                 {
                     if (s.Split('=') != null && s.Split('=').Length > 0)
                     {
-                        fnResult = s.Split('=')[1].ToString();
+                        fnResult = s.Split(new char[] { '=' }, 2)[1].ToString();
                     }
 
 

@@ -285,7 +285,7 @@ namespace Common
                 MasterRow["OId"] = userId;
             }
 
-            if (MasterRow["T"] == null)
+            if (MasterRow.IsNull("T"))
             {
                 MasterRow["T"] = 0;
             }
@@ -407,7 +407,7 @@ namespace Common
                                                 myrow["EDT"] = entryDateTime;
                                                 myrow["mid"] = masterTableID;
                                                 myrow["phID"] = Settings.companyInfo.ActivePHID;
-                                                if (myrow["T"] == null)
+                                                if (myrow.IsNull("T"))
                                                 {
                                                     myrow["T"] = 0;
                                                 }
@@ -454,7 +454,7 @@ namespace Common
                                                 myrow["phid"] = Settings.companyInfo.ActivePHID;
                                                 myrow["EDT"] = entryDateTime;
 
-                                                if (myrow["T"] == null)
+                                                if (myrow.IsNull("T"))
                                                 {
                                                     myrow["T"] = 0;
                                                 }
@@ -498,7 +498,7 @@ namespace Common
 
                                         myrow["phid"] = Settings.companyInfo.ActivePHID;
                                         myrow["SlNo"] = slno;
-                                        if (myrow["T"] == null)
+                                        if (myrow.IsNull("T"))
                                         {
                                             myrow["T"] = 0;
                                         }
@@ -742,12 +742,12 @@ namespace Common
                         {
                             if (findTr.Length > 1)
                             {
-                                filterRow = findTr[0] + " = '" + drforMidorHam[iLoop][findTr[1]] + "'";
+                                filterRow = findTr[0] + " = '" + CleanString(drforMidorHam[iLoop][findTr[1]].ToString()) + "'";
                             }
                         }
                         else
                         {
-                            filterRow = filterRow + " and " + findTr[0] + " = '" + drforMidorHam[iLoop][findTr[1]] + "'";
+                            filterRow = filterRow + " and " + findTr[0] + " = '" + CleanString(drforMidorHam[iLoop][findTr[1]].ToString()) + "'";
                         }
                     }
 
@@ -758,7 +758,7 @@ namespace Common
                         for (int i = 0; i < FromDs.Tables[0].Columns.Count; i++)
                         {
                             if(ds.Tables[0].Columns.Contains(FromDs.Tables[0].Columns[i].ColumnName.ToString()))
-                                drblank[ds.Tables[0].Columns[i].ToString()] = drforMidorHam[iLoop][FromDs.Tables[0].Columns[i].ColumnName].ToString();
+                                drblank[FromDs.Tables[0].Columns[i].ColumnName] = drforMidorHam[iLoop][FromDs.Tables[0].Columns[i].ColumnName].ToString();
                         }
                         for (int i = 0; i < Addfieldname.Length; i++)
                         {
@@ -798,12 +798,12 @@ namespace Common
                         {
                             if (findTr.Length > 1)
                             {
-                                filterRow = findTr[0] + " = '" + drforMidorHam[iLoop][findTr[1]] + "'";
+                                filterRow = findTr[0] + " = '" + CleanString(drforMidorHam[iLoop][findTr[1]].ToString()) + "'";
                             }
                         }
                         else
                         {
-                            filterRow = filterRow + " and " + findTr[0] + " = '" + drforMidorHam[iLoop][findTr[1]] + "'";
+                            filterRow = filterRow + " and " + findTr[0] + " = '" + CleanString(drforMidorHam[iLoop][findTr[1]].ToString()) + "'";
                         }
                     }
 
@@ -1171,11 +1171,11 @@ namespace Common
                 iLoop++;
                 if (iLoop == 1)
                 {
-                    strMyValues = strMyValues + "'" + dv[i][fieldName].ToString() + "'";
+                    strMyValues = strMyValues + "'" + CleanString(dv[i][fieldName].ToString()) + "'";
                 }
                 else
                 {
-                    strMyValues = strMyValues + "," + "'" + dv[i][fieldName].ToString() + "'";
+                    strMyValues = strMyValues + "," + "'" + CleanString(dv[i][fieldName].ToString()) + "'";
                 }
             }
             return strMyValues;
@@ -1359,8 +1359,8 @@ namespace Common
         public static string convertToCrystal(string strQueryCondi, string tableName)
         {
             strQueryCondi = strQueryCondi.ToLower();
-            strQueryCondi = strQueryCondi.Replace("and","&");
-            strQueryCondi = strQueryCondi.Replace("or", "|");
+            strQueryCondi = Regex.Replace(strQueryCondi, @"\band\b", "&");
+            strQueryCondi = Regex.Replace(strQueryCondi, @"\bor\b", "|");
 
             string[] strQueryCondiArr = strQueryCondi.Split('<','>','=','&','|','(',')');
             string strQueryCondiArr1 = string.Empty;
@@ -1374,7 +1374,7 @@ namespace Common
                 {
                     if (st != strQueryCondiArr1)
                     {
-                        strQueryCondi = strQueryCondi.Replace(st.Trim(), strQueryCondiArr1);
+                        strQueryCondi = Regex.Replace(strQueryCondi, @"(?<!\w)" + Regex.Escape(st.Trim()) + @"(?!\w)", strQueryCondiArr1);
                         for (j = 0; j < strQueryCondiArr.Length; j++)
                         {
                             if (strQueryCondiArr[j].Trim() == st.Trim())
@@ -1964,10 +1964,10 @@ namespace Common
 
         public static void fillSingleWindowFlag(DataSet singleWindowDS)
         {
-            fillSingleWindowFlag(singleWindowDS, Settings.userInfo.userId);
+            fillSingleWindowFlag(singleWindowDS, Settings.userInfo.userId, Settings.userInfo.userName);
         }
 
-        public static void fillSingleWindowFlag(DataSet singleWindowDS, string userID)
+        public static void fillSingleWindowFlag(DataSet singleWindowDS, string userID, string userName)
         {
             foreach (DataTable table in singleWindowDS.Tables)
             {
@@ -1993,11 +1993,11 @@ namespace Common
                         }
                         if (row.Table.Columns.Contains("uc"))
                         {
-                            row["UC"] = userID;
+                            row["UC"] = userName;
                         }
                         if (row.Table.Columns.Contains("un"))
                         {
-                            row["UN"] = userID;
+                            row["UN"] = userName;
                         }
 
                         row.EndEdit();

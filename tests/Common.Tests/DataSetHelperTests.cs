@@ -29,7 +29,7 @@ namespace Common.Tests
         public void FillColumnFromDSUpdatesMatchesAndInsertsNewRowsByColumnName()
         {
             DataSet ds = Table("Id Name Bal", "1 one 0");
-            DataSet fromDs = Table("Name Id Amt", "uno 1 10", "two 2 50");
+            DataSet fromDs = Table("Name Id Amt", "uno 1 10", "two o'k 50");
 
             Utility.FillColumnFromDS(ds, fromDs, new[] { "Id|Id" }, new[] { "Bal" }, new[] { "Amt" }, false);
             Assert.Equal(1, ds.Tables[0].Rows.Count);
@@ -37,7 +37,7 @@ namespace Common.Tests
             Utility.FillColumnFromDS(ds, fromDs, new[] { "Id|Id" }, new[] { "Bal" }, new[] { "Amt" }, true);
 
             Assert.Equal(new object[] { "1", "one", "10" }, ds.Tables[0].Rows[0].ItemArray);
-            Assert.Equal(new object[] { "2", "two", "50" }, ds.Tables[0].Rows[1].ItemArray);
+            Assert.Equal(new object[] { "o'k", "two", "50" }, ds.Tables[0].Rows[1].ItemArray);
         }
 
         [Fact]
@@ -58,10 +58,10 @@ namespace Common.Tests
         [Fact]
         public void InQueryStringQuotesFlaggedOrAllValues()
         {
-            DataSet ds = Table("Id Pick", "a 1", "b 0", "c 1");
+            DataSet ds = Table("Id Pick", "a 1", "b 0", "o'c 1");
 
-            Assert.Equal("'a','c'", Utility.inQueryString(ds, "Id", "Pick"));
-            Assert.Equal("'a','b','c'", Utility.inQueryString(ds, "Id", string.Empty));
+            Assert.Equal("'a','o''c'", Utility.inQueryString(ds, "Id", "Pick"));
+            Assert.Equal("'a','b','o''c'", Utility.inQueryString(ds, "Id", string.Empty));
         }
 
         [Fact]

@@ -88,6 +88,10 @@ namespace Common.Tests
         {
             Assert.Equal("({acmast.bal}>5) AND {acmast.t}=0 OR {acmast.acname}='x'",
                 Utility.convertToCrystal("(Acmast.Bal>5) and Acmast.T=0 or acmast.acname='x'", "Acmast"));
+            Assert.Equal("{acmast.brand}='x' OR {acmast.ordno}=1",
+                Utility.convertToCrystal("acmast.brand='x' or acmast.ordno=1", "acmast"));
+            Assert.Equal("{acmast.acid}=1 AND {acmast.acidname}='x'",
+                Utility.convertToCrystal("acmast.acid=1 and acmast.acidname='x'", "acmast"));
         }
     }
 }

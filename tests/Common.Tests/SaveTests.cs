@@ -207,14 +207,16 @@ namespace Common.Tests
             AccountDS ds = SavedEntry();
             ds.Tables["AcOp"].Rows[0]["T"] = -1;
 
-            Utility.fillSingleWindowFlag(ds, "U3");
+            Utility.fillSingleWindowFlag(ds, "U3", "User Three");
 
             DataRow row = ds.Tables["AcOp"].Rows[0];
             Assert.Equal((short)0, row["T"]);
-            foreach (string column in new[] { "AID", "UID", "UCID", "UC", "UN" })
+            foreach (string column in new[] { "AID", "UID", "UCID" })
             {
                 Assert.Equal("U3", row[column]);
             }
+            Assert.Equal("User Three", row["UC"]);
+            Assert.Equal("User Three", row["UN"]);
         }
     }
 }
