@@ -1114,7 +1114,7 @@ namespace Common
         /// <summary>
         /// Builds a table named tableName with its required key column tableName + "ID" as the
         /// PrimaryKey, the master's key column when masterIdName is given, and the entry columns
-        /// that itMast() carries, with the same types, nullability and defaults.
+        /// that itMast() carries, copied with their types, nullability and defaults.
         /// </summary>
         private DataTable entryTable(string tableName, string masterIdName)
         {
@@ -1132,87 +1132,15 @@ namespace Common
                 dt.Columns.Add(dcMasterId);
             }
 
-            DataColumn dcR = new DataColumn("R");
-            dcR.DataType = System.Type.GetType("System.Int16");
-            dcR.AllowDBNull = false;
-            dcR.DefaultValue = 0;
-            dt.Columns.Add(dcR);
-
-            DataColumn dcT = new DataColumn("T");
-            dcT.DataType = System.Type.GetType("System.Int16");
-            dcT.AllowDBNull = false;
-            dcT.DefaultValue = 0;
-            dt.Columns.Add(dcT);
-
-            DataColumn dcBID = new DataColumn("BID");
-            dcBID.DataType = System.Type.GetType("System.String");
-            dcBID.AllowDBNull = true;
-            dt.Columns.Add(dcBID);
-
-            DataColumn dcSlNo = new DataColumn("SlNo");
-            dcSlNo.DataType = System.Type.GetType("System.Int32");
-            dcSlNo.AllowDBNull = false;
-            dcSlNo.DefaultValue = 0;
-            dt.Columns.Add(dcSlNo);
-
-            DataColumn dcTNO = new DataColumn("TNO");
-            dcTNO.DataType = System.Type.GetType("System.String");
-            dcTNO.AllowDBNull = false;
-            dcTNO.DefaultValue = string.Empty;
-            dt.Columns.Add(dcTNO);
-
-            DataColumn dcUCID = new DataColumn("UCID");
-            dcUCID.DataType = System.Type.GetType("System.String");
-            dcUCID.AllowDBNull = true;
-            dt.Columns.Add(dcUCID);
-
-            DataColumn dcUID = new DataColumn("UID");
-            dcUID.DataType = System.Type.GetType("System.String");
-            dcUID.AllowDBNull = true;
-            dt.Columns.Add(dcUID);
-
-            DataColumn dcUN = new DataColumn("UN");
-            dcUN.DataType = System.Type.GetType("System.String");
-            dcUN.AllowDBNull = false;
-            dcUN.DefaultValue = string.Empty;
-            dt.Columns.Add(dcUN);
-
-            DataColumn dcAP = new DataColumn("AP");
-            dcAP.DataType = System.Type.GetType("System.String");
-            dcAP.AllowDBNull = false;
-            dcAP.DefaultValue = string.Empty;
-            dt.Columns.Add(dcAP);
-
-            DataColumn dcUC = new DataColumn("UC");
-            dcUC.DataType = System.Type.GetType("System.String");
-            dcUC.AllowDBNull = false;
-            dcUC.DefaultValue = string.Empty;
-            dt.Columns.Add(dcUC);
-
-            DataColumn dcAID = new DataColumn("AID");
-            dcAID.DataType = System.Type.GetType("System.String");
-            dcAID.AllowDBNull = true;
-            dt.Columns.Add(dcAID);
-
-            DataColumn dcEDT = new DataColumn("EDT");
-            dcEDT.DataType = System.Type.GetType("System.DateTime");
-            dcEDT.AllowDBNull = false;
-            dt.Columns.Add(dcEDT);
-
-            DataColumn dcmid = new DataColumn("mid");
-            dcmid.DataType = System.Type.GetType("System.String");
-            dcmid.AllowDBNull = false;
-            dt.Columns.Add(dcmid);
-
-            DataColumn dcLocid = new DataColumn("Locid");
-            dcLocid.DataType = System.Type.GetType("System.String");
-            dcLocid.AllowDBNull = false;
-            dt.Columns.Add(dcLocid);
-
-            DataColumn dcPhId = new DataColumn("PhId");
-            dcPhId.DataType = System.Type.GetType("System.String");
-            dcPhId.AllowDBNull = false;
-            dt.Columns.Add(dcPhId);
+            DataTable dtItMast = itMast();
+            foreach (string columnName in new string[] { "R", "T", "BID", "SlNo", "TNO", "UCID", "UID", "UN", "AP", "UC", "AID", "EDT", "mid", "Locid", "PhId" })
+            {
+                DataColumn dcItMast = dtItMast.Columns[columnName];
+                DataColumn dcEntry = new DataColumn(columnName, dcItMast.DataType);
+                dcEntry.AllowDBNull = dcItMast.AllowDBNull;
+                dcEntry.DefaultValue = dcItMast.DefaultValue;
+                dt.Columns.Add(dcEntry);
+            }
 
             DataColumn[] PrimaryKeyColumns = new DataColumn[1];
             PrimaryKeyColumns[0] = dcId;
