@@ -1121,11 +1121,11 @@ namespace Common
 
         public static decimal roundByRoundOffType(decimal decAmount, decimal roundofftype)
         {
-            if (roundofftype == 2 || roundofftype == 2)
+            if (roundofftype == 2)
             {
                 decAmount = roundToNearest(decAmount, 2);
             }
-            else if (roundofftype == 1 || roundofftype == 1 || roundofftype == 0.1m || (double)roundofftype == 0.1
+            else if (roundofftype == 1 || roundofftype == 0.1m || (double)roundofftype == 0.1
                 || roundofftype == 0.5m || (double)roundofftype == 0.5) // ROund to nearest 0.1 or 1 or 0.5
             {
                 decAmount = roundByPaisa(decAmount, roundofftype);
