@@ -1169,7 +1169,7 @@ namespace Common
                     if (s.Split('=') != null && s.Split('=').Length > 0)
                     {
                         // Takes the text between the first and second '=': "Provider=X" gives "X".
-                        fnResult = s.Split('=')[1].ToString();
+                        fnResult = s.Split('=')[1];
                     }
                 }
             }
@@ -1197,7 +1197,7 @@ namespace Common
                 {
                     if (s.Split('=') != null && s.Split('=').Length > 0)
                     {
-                        fnResult = s.Split('=')[1].ToString();
+                        fnResult = s.Split('=')[1];
                     }
 
 
@@ -1223,7 +1223,7 @@ namespace Common
                 {
                     if (s.Split('=') != null && s.Split('=').Length > 0)
                     {
-                        fnResult = s.Split(new char[] { '=' }, 2)[1].ToString();
+                        fnResult = s.Split(new char[] { '=' }, 2)[1];
                     }
 
 

@@ -143,7 +143,7 @@ namespace Common
         public static void FillLink(DataSet ds, string masterTableName, string MasterPrimaryFieldName, DateTime entryDateTime)
         {
 
-            FillLink(ds, masterTableName, MasterPrimaryFieldName, entryDateTime, (string[])null);
+            FillLink(ds, masterTableName, MasterPrimaryFieldName, entryDateTime, null);
         }
 
         public static void clearError(DataSet ds)
@@ -217,9 +217,9 @@ namespace Common
                 if (table.Rows.Count != 0)
                 {
 
-                    if (!(table.TableName.ToString().ToLower() == "histmast") && !(table.TableName.ToString().ToLower() == "histdet"))
+                    if (!(table.TableName.ToLower() == "histmast") && !(table.TableName.ToLower() == "histdet"))
                     {
-                        if (table.TableName.ToString().ToLower() == "logmast")
+                        if (table.TableName.ToLower() == "logmast")
                         {
                             strLogMast = table.Rows[0]["LogMastId"].ToString();
                         }
@@ -318,7 +318,7 @@ namespace Common
                     foreach (DataTable child in ds.Tables)
                     {
                         slno = 0;
-                        tablename = child.TableName.ToString();
+                        tablename = child.TableName;
                         if (tablename.ToLower() == "histmast" || tablename.ToLower() == "histdet")
                         {
                             continue;
@@ -331,7 +331,7 @@ namespace Common
 
                             foreach (string excludetablename in childexcludetablelist)
                             {
-                                if (child.TableName.ToString().ToLower() == excludetablename.ToLower())
+                                if (child.TableName.ToLower() == excludetablename.ToLower())
                                 {
                                     excluderecord = true;
                                 }
@@ -379,7 +379,7 @@ namespace Common
                                                             }
                                                         }
 
-                                                        if (isNumber(strIP.Substring(0, 1).ToString()) && isNumber(strIP.Substring(strIP.Length - 1, 1).ToString()) && iTemp2 == 3)
+                                                        if (isNumber(strIP.Substring(0, 1)) && isNumber(strIP.Substring(strIP.Length - 1, 1)) && iTemp2 == 3)
                                                         {
                                                             break;
                                                         }
@@ -392,7 +392,7 @@ namespace Common
                                                 }
                                                 else
                                                 {
-                                                    myrow["systemid"] = strIP.ToString();
+                                                    myrow["systemid"] = strIP;
                                                 }
 
                                                 myrow["systemName"] = hostName;
@@ -716,7 +716,7 @@ namespace Common
             {
                 try
                 {
-                    table.PrimaryKey[0].DefaultValue = GenerateId(table.TableName.ToString());
+                    table.PrimaryKey[0].DefaultValue = GenerateId(table.TableName);
                 }
                 catch(Exception e)
                 {
@@ -757,7 +757,7 @@ namespace Common
                         DataRow drblank = ds.Tables[0].NewRow();
                         for (int i = 0; i < FromDs.Tables[0].Columns.Count; i++)
                         {
-                            if(ds.Tables[0].Columns.Contains(FromDs.Tables[0].Columns[i].ColumnName.ToString()))
+                            if(ds.Tables[0].Columns.Contains(FromDs.Tables[0].Columns[i].ColumnName))
                                 drblank[FromDs.Tables[0].Columns[i].ColumnName] = drforMidorHam[iLoop][FromDs.Tables[0].Columns[i].ColumnName].ToString();
                         }
                         for (int i = 0; i < Addfieldname.Length; i++)
@@ -815,7 +815,7 @@ namespace Common
                             DataRow drblank = ds.Tables[0].NewRow();
                             for (int i = 0; i < FromDs.Tables[0].Columns.Count; i++)
                             {
-                                if (ds.Tables[0].Columns.Contains(FromDs.Tables[0].Columns[i].ColumnName.ToString()))
+                                if (ds.Tables[0].Columns.Contains(FromDs.Tables[0].Columns[i].ColumnName))
                                     drblank[FromDs.Tables[0].Columns[i].ColumnName] = drforMidorHam[iLoop][FromDs.Tables[0].Columns[i].ColumnName].ToString();
                             }
                             for (int i = 0; i < Addfieldnames.Length; i++)
@@ -844,7 +844,7 @@ namespace Common
             string PrimaryKey = e.Row.Table.PrimaryKey[0].ColumnName;
             DataTable myTable= e.Row.Table;
 
-            myTable.Columns[PrimaryKey].DefaultValue = GenerateId(myTable.TableName.ToString());
+            myTable.Columns[PrimaryKey].DefaultValue = GenerateId(myTable.TableName);
         }
 
 
@@ -916,7 +916,7 @@ namespace Common
             }
             else
             {
-                inputEmail = inputEmail.ToString().Trim();
+                inputEmail = inputEmail.Trim();
                 string strRegex = @"^([a-zA-Z0-9_\-\.]+)@((\[[0-9]{1,3}" + @"\.[0-9]{1,3}\.[0-9]{1,3}\.)|(([a-zA-Z0-9\-]+\" + @".)+))([a-zA-Z]{2,4}|[0-9]{1,3})(\]?)$";
                 Regex re=new Regex(strRegex);
                 if (re.IsMatch(inputEmail))
@@ -942,7 +942,7 @@ namespace Common
 
                 for (int i = 0; i < myPhoneLength; i++)
                 {
-                    charCode = char.Parse(inputPhoneCode.Substring(i, 1).ToString());
+                    charCode = char.Parse(inputPhoneCode.Substring(i, 1));
                     charseq = (int)charCode;
 
                     if ((charseq >= 48 && charseq <= 57) || (charseq == 45) || (charseq == 43) || (charseq == 32))
@@ -974,7 +974,7 @@ namespace Common
 
                 for (int i = 0; i < myPhoneLength; i++)
                 {
-                    charCode = char.Parse(inputPhoneNo.Substring(i, 1).ToString());
+                    charCode = char.Parse(inputPhoneNo.Substring(i, 1));
                     charseq = (int)charCode;
 
                     if ((charseq >= 48 && charseq <= 57) || (charseq == 32))
@@ -1006,7 +1006,7 @@ namespace Common
 
                 for (int i = 0; i < myPhoneLength; i++)
                 {
-                    charCode = char.Parse(inputNumber.Substring(i, 1).ToString());
+                    charCode = char.Parse(inputNumber.Substring(i, 1));
                     charseq = (int)charCode;
 
                     if (charseq >= 48 && charseq <= 57)
@@ -1141,7 +1141,7 @@ namespace Common
 
         public static string inQueryString(DataSet ds, string fieldName, string sFlagName)
         {
-            return inQueryString(ds, fieldName, ds.Tables[0].TableName.ToString(), sFlagName);
+            return inQueryString(ds, fieldName, ds.Tables[0].TableName, sFlagName);
         }
 
         public static string inQueryString(DataSet ds, string fieldName, string tableName, string sFlagName)
@@ -1220,7 +1220,7 @@ namespace Common
         public static DateTime getClYrStartDt(DateTime dt)
         {
             int i = dt.DayOfYear * -1;
-            DateTime datet = dt.AddDays(Double.Parse(i.ToString()));
+            DateTime datet = dt.AddDays(i);
             datet = datet.AddDays(1);
 
             return datet;
@@ -1229,7 +1229,7 @@ namespace Common
         public static DateTime getMonthStartDt(DateTime dt)
         {
             int i = dt.Day * -1;
-            DateTime datet = dt.AddDays(Double.Parse(i.ToString()));
+            DateTime datet = dt.AddDays(i);
             datet = datet.AddDays(1);
 
             return datet;
@@ -1239,7 +1239,7 @@ namespace Common
         public static DateTime getMonthEndDt(DateTime dt)
         {
             dt = dt.AddMonths(1);
-            dt = dt.AddDays(Double.Parse((dt.Day * -1).ToString()));
+            dt = dt.AddDays(dt.Day * -1);
 
             return dt;
 
@@ -1661,7 +1661,7 @@ namespace Common
                 date = date.AddDays(1);
             }
 
-            decimal inQuarter = date.Month / 3;
+            int inQuarter = date.Month / 3;
             if (date.Month % 3 != 0)
             {
                 inQuarter = inQuarter + 1;
@@ -1671,17 +1671,17 @@ namespace Common
             int putSameYearMonth = date.Year;
             int putSameYearDay;
 
-            if (int.Parse(inQuarter.ToString()) == 1)
+            if (inQuarter == 1)
             {
                 putSameYearDay = DateTime.DaysInMonth(putSameYearMonth, 3);
                 return DateTime.Parse(CleanDate(new DateTime(putSameYearMonth, 3, putSameYearDay, 23, 59, 59, 999).ToString()));
             }
-            else if (int.Parse(inQuarter.ToString()) == 2)
+            else if (inQuarter == 2)
             {
                 putSameYearDay = DateTime.DaysInMonth(putSameYearMonth, 6);
                 return DateTime.Parse(CleanDate(new DateTime(putSameYearMonth, 6, putSameYearDay, 23, 59, 59, 999).ToString()));
             }
-            else if (int.Parse(inQuarter.ToString()) == 3)
+            else if (inQuarter == 3)
             {
                 putSameYearDay = DateTime.DaysInMonth(putSameYearMonth, 9);
                 return DateTime.Parse(CleanDate(new DateTime(putSameYearMonth, 9, putSameYearDay, 23, 59, 59, 999).ToString()));
@@ -1884,7 +1884,7 @@ namespace Common
                         }
                     }
 
-                    if (isNumber(strIP.Substring(0, 1).ToString()) && isNumber(strIP.Substring(strIP.Length - 1, 1).ToString()) && iTemp2 == 3)
+                    if (isNumber(strIP.Substring(0, 1)) && isNumber(strIP.Substring(strIP.Length - 1, 1)) && iTemp2 == 3)
                     {
                         break;
                     }
