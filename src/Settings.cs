@@ -1160,8 +1160,7 @@ namespace Common
             string fnResult = string.Empty;
             
 
-            string strConnection = _ConnectionString;
-            string[] strAry = strConnection.Split(';');
+            string[] strAry = _ConnectionString.Split(';');
             foreach (string s in strAry)
             {
                 if (s.ToLower().StartsWith("provider"))
@@ -1189,8 +1188,7 @@ namespace Common
             // still gives "sa".
             strConn = strConn.Replace("\r\n", "");
             string fnResult = string.Empty;
-            string strConnection = strConn; 
-            string[] strAry = strConnection.Split(';');
+            string[] strAry = strConn.Split(';');
             foreach (string s in strAry)
 
                 if (s.ToLower().Trim().StartsWith("userid") || s.ToLower().Trim().StartsWith("uid") || s.ToLower().Trim().StartsWith("user id"))
@@ -1215,8 +1213,7 @@ namespace Common
         {
             strConn = strConn.Replace("\r\n", "");
             string fnResult = string.Empty;
-            string strConnection = strConn; 
-            string[] strAry = strConnection.Split(';');
+            string[] strAry = strConn.Split(';');
             foreach (string s in strAry)
 
                 if (s.ToLower().Trim().StartsWith("password") || s.ToLower().Trim().StartsWith("pwd"))

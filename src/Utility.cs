@@ -1146,9 +1146,7 @@ namespace Common
 
         public static string inQueryString(DataSet ds, string fieldName, string tableName, string sFlagName)
         {
-            int iLoop = 0;
             string strMyValues = string.Empty;
-            DataSet dsws = new DataSet();
             DataView dv = new DataView(ds.Tables[0]);
 
             if (sFlagName != string.Empty && sFlagName != null)
@@ -1168,8 +1166,7 @@ namespace Common
 
             for (int i = 0; i < dv.Count; i++)
             {
-                iLoop++;
-                if (iLoop == 1)
+                if (i == 0)
                 {
                     strMyValues = strMyValues + "'" + CleanString(dv[i][fieldName].ToString()) + "'";
                 }
@@ -1571,10 +1568,9 @@ namespace Common
 
         private static void fillRstateForDeleted(DataSet ds, DateTime edt)
         {
-            DataSet dschange = new DataSet();
             DataSet dsclone2ch = null;
 
-            dschange = ds.GetChanges(DataRowState.Deleted);
+            DataSet dschange = ds.GetChanges(DataRowState.Deleted);
             if (dschange != null)
             {
                 dsclone2ch = dschange.Clone();
