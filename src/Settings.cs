@@ -106,8 +106,8 @@ namespace Common
             {
                 if (HttpContext.Current != null && HttpContext.Current.Session != null)
                 {
-                    SmartUser _SmartUser = (SmartUser)System.Web.HttpContext.Current.Session["SmartUser"];
-                    return _SmartUser.LocationInfo;
+                    SmartUser smartUser = (SmartUser)System.Web.HttpContext.Current.Session["SmartUser"];
+                    return smartUser.LocationInfo;
                 }
 
                 return Settings._locationInfo;
@@ -206,8 +206,8 @@ namespace Common
             {
                 if (HttpContext.Current != null && HttpContext.Current.Session != null)
                 {
-                    SmartUser _SmartUser = (SmartUser)System.Web.HttpContext.Current.Session["SmartUser"];
-                    return _SmartUser.entryLocationsByUserDs;
+                    SmartUser smartUser = (SmartUser)System.Web.HttpContext.Current.Session["SmartUser"];
+                    return smartUser.entryLocationsByUserDs;
                 }
 
                 return Settings._entryLocationsByUserDs;
@@ -227,8 +227,8 @@ namespace Common
             {
                 if (HttpContext.Current != null && HttpContext.Current.Session != null)
                 {
-                    SmartUser _SmartUser = (SmartUser)System.Web.HttpContext.Current.Session["SmartUser"];
-                    return _SmartUser.entrySectionsByUserDs;
+                    SmartUser smartUser = (SmartUser)System.Web.HttpContext.Current.Session["SmartUser"];
+                    return smartUser.entrySectionsByUserDs;
                 }
 
                 return Settings._entrySectionsByUserDs;
@@ -506,7 +506,7 @@ namespace Common
 
         string _CompanyName;
         string _AddLockDt;
-        string _EditLocDt;
+        string _EditLockDt;
         string _LastLogDt;
         string _aiscustomerID;
         string _photoPath;
@@ -554,8 +554,8 @@ namespace Common
         }
         public string editLockDt
         {
-            get { return _EditLocDt; }
-            set { _EditLocDt = value; }
+            get { return _EditLockDt; }
+            set { _EditLockDt = value; }
         }
         public string lastLogDt
         {

@@ -26,7 +26,7 @@ namespace Common
 
         #endregion
 
-        #region InstanceMethods
+        #region StaticMethods
 
         public static string GenerateId(string tableName)
         {
@@ -302,7 +302,7 @@ namespace Common
             string hostName, strIP;
             int addrCount;
             int iTemp = 0;
-            int iTemp2 = 0;
+            int dotCount = 0;
 
                     string LocationMasterID;
                     string masterTableID;
@@ -368,18 +368,18 @@ namespace Common
                                                 {
                                                     strIP = System.Net.Dns.GetHostEntry(hostName).AddressList[iTemp].ToString();
 
-                                                    iTemp2 = 0;
+                                                    dotCount = 0;
                                                     if (strIP.Length <= 20)
                                                     {
                                                         foreach (char strdot in strIP)
                                                         {
                                                             if (strdot.ToString() == ".")
                                                             {
-                                                                iTemp2++;
+                                                                dotCount++;
                                                             }
                                                         }
 
-                                                        if (isNumber(strIP.Substring(0, 1)) && isNumber(strIP.Substring(strIP.Length - 1, 1)) && iTemp2 == 3)
+                                                        if (isNumber(strIP.Substring(0, 1)) && isNumber(strIP.Substring(strIP.Length - 1, 1)) && dotCount == 3)
                                                         {
                                                             break;
                                                         }
@@ -730,24 +730,24 @@ namespace Common
             if (ds.Tables[0].Rows.Count != 0)
             {
                 string filterRow=string.Empty;
-                string[] findTr;
-                DataRow[] drforMidorHam = FromDs.Tables[0].Select();
-                for (int iLoop = 0; iLoop < drforMidorHam.Length; iLoop++)
+                string[] joinFields;
+                DataRow[] drFromRows = FromDs.Tables[0].Select();
+                for (int iLoop = 0; iLoop < drFromRows.Length; iLoop++)
                 {
                     for (int i = 0; i < primaryfieldname.Length; i++)
                     {
-                        findTr = primaryfieldname[i].Split('|');
+                        joinFields = primaryfieldname[i].Split('|');
 
                         if (i == 0)
                         {
-                            if (findTr.Length > 1)
+                            if (joinFields.Length > 1)
                             {
-                                filterRow = findTr[0] + " = '" + CleanString(drforMidorHam[iLoop][findTr[1]].ToString()) + "'";
+                                filterRow = joinFields[0] + " = '" + CleanString(drFromRows[iLoop][joinFields[1]].ToString()) + "'";
                             }
                         }
                         else
                         {
-                            filterRow = filterRow + " and " + findTr[0] + " = '" + CleanString(drforMidorHam[iLoop][findTr[1]].ToString()) + "'";
+                            filterRow = filterRow + " and " + joinFields[0] + " = '" + CleanString(drFromRows[iLoop][joinFields[1]].ToString()) + "'";
                         }
                     }
 
@@ -758,11 +758,11 @@ namespace Common
                         for (int i = 0; i < FromDs.Tables[0].Columns.Count; i++)
                         {
                             if(ds.Tables[0].Columns.Contains(FromDs.Tables[0].Columns[i].ColumnName))
-                                drblank[FromDs.Tables[0].Columns[i].ColumnName] = drforMidorHam[iLoop][FromDs.Tables[0].Columns[i].ColumnName].ToString();
+                                drblank[FromDs.Tables[0].Columns[i].ColumnName] = drFromRows[iLoop][FromDs.Tables[0].Columns[i].ColumnName].ToString();
                         }
                         for (int i = 0; i < Addfieldname.Length; i++)
                         {
-                            drblank[Addfieldname[i]] = drforMidorHam[iLoop][Fromfield[i]];
+                            drblank[Addfieldname[i]] = drFromRows[iLoop][Fromfield[i]];
                         }
                         ds.Tables[0].Rows.Add(drblank);
                     }
@@ -771,7 +771,7 @@ namespace Common
                         dr[0].BeginEdit();
                         for (int i = 0; i < Addfieldname.Length; i++)
                         {
-                            dr[0][Addfieldname[i]] = drforMidorHam[iLoop][Fromfield[i]];
+                            dr[0][Addfieldname[i]] = drFromRows[iLoop][Fromfield[i]];
                         }
                         dr[0].EndEdit();
                     }
@@ -786,24 +786,24 @@ namespace Common
             if (ds.Tables[0].Rows.Count != 0)
             {
                 string filterRow = string.Empty;
-                string[] findTr;
-                DataRow[] drforMidorHam = FromDs.Tables[0].Select();
-                for (int iLoop = 0; iLoop < drforMidorHam.Length; iLoop++)
+                string[] joinFields;
+                DataRow[] drFromRows = FromDs.Tables[0].Select();
+                for (int iLoop = 0; iLoop < drFromRows.Length; iLoop++)
                 {
                     for (int i = 0; i < strJoinStrings.Length; i++)
                     {
-                        findTr = strJoinStrings[i].Split('|');
+                        joinFields = strJoinStrings[i].Split('|');
 
                         if (i == 0)
                         {
-                            if (findTr.Length > 1)
+                            if (joinFields.Length > 1)
                             {
-                                filterRow = findTr[0] + " = '" + CleanString(drforMidorHam[iLoop][findTr[1]].ToString()) + "'";
+                                filterRow = joinFields[0] + " = '" + CleanString(drFromRows[iLoop][joinFields[1]].ToString()) + "'";
                             }
                         }
                         else
                         {
-                            filterRow = filterRow + " and " + findTr[0] + " = '" + CleanString(drforMidorHam[iLoop][findTr[1]].ToString()) + "'";
+                            filterRow = filterRow + " and " + joinFields[0] + " = '" + CleanString(drFromRows[iLoop][joinFields[1]].ToString()) + "'";
                         }
                     }
 
@@ -816,11 +816,11 @@ namespace Common
                             for (int i = 0; i < FromDs.Tables[0].Columns.Count; i++)
                             {
                                 if (ds.Tables[0].Columns.Contains(FromDs.Tables[0].Columns[i].ColumnName))
-                                    drblank[FromDs.Tables[0].Columns[i].ColumnName] = drforMidorHam[iLoop][FromDs.Tables[0].Columns[i].ColumnName].ToString();
+                                    drblank[FromDs.Tables[0].Columns[i].ColumnName] = drFromRows[iLoop][FromDs.Tables[0].Columns[i].ColumnName].ToString();
                             }
                             for (int i = 0; i < Addfieldnames.Length; i++)
                             {
-                                drblank[Addfieldnames[i]] = drforMidorHam[iLoop][Fromfields[i]];
+                                drblank[Addfieldnames[i]] = drFromRows[iLoop][Fromfields[i]];
                             }
                             ds.Tables[0].Rows.Add(drblank);
                         }
@@ -830,7 +830,7 @@ namespace Common
                         dr[0].BeginEdit();
                         for (int i = 0; i < dr.Length; i++)
                         {
-                            dr[i][Addfieldnames[0]] = drforMidorHam[iLoop][Fromfields[0]];
+                            dr[i][Addfieldnames[0]] = drFromRows[iLoop][Fromfields[0]];
                         }
                         dr[0].EndEdit();
                     }
@@ -1000,11 +1000,11 @@ namespace Common
             else
             {
                 char charCode;
-                int myPhoneLength = inputNumber.Length;
+                int myNumberLength = inputNumber.Length;
                 int charseq;
                 bool myFlag = true;
 
-                for (int i = 0; i < myPhoneLength; i++)
+                for (int i = 0; i < myNumberLength; i++)
                 {
                     charCode = char.Parse(inputNumber.Substring(i, 1));
                     charseq = (int)charCode;
@@ -1360,23 +1360,23 @@ namespace Common
             strQueryCondi = Regex.Replace(strQueryCondi, @"\bor\b", "|");
 
             string[] strQueryCondiArr = strQueryCondi.Split('<','>','=','&','|','(',')');
-            string strQueryCondiArr1 = string.Empty;
+            string strBracedField = string.Empty;
             int j;
 
             foreach (string st in strQueryCondiArr)
             {
-                strQueryCondiArr1 = "{" + st.Trim() + "}";
+                strBracedField = "{" + st.Trim() + "}";
 
                 if (st.Trim().StartsWith(tableName.ToLower() + "."))
                 {
-                    if (st != strQueryCondiArr1)
+                    if (st != strBracedField)
                     {
-                        strQueryCondi = Regex.Replace(strQueryCondi, @"(?<!\w)" + Regex.Escape(st.Trim()) + @"(?!\w)", strQueryCondiArr1);
+                        strQueryCondi = Regex.Replace(strQueryCondi, @"(?<!\w)" + Regex.Escape(st.Trim()) + @"(?!\w)", strBracedField);
                         for (j = 0; j < strQueryCondiArr.Length; j++)
                         {
                             if (strQueryCondiArr[j].Trim() == st.Trim())
                             {
-                                strQueryCondiArr[j] = strQueryCondiArr1;
+                                strQueryCondiArr[j] = strBracedField;
                             }
                         }
                     }
@@ -1664,28 +1664,28 @@ namespace Common
             }
 
 
-            int putSameYearMonth = date.Year;
+            int putSameYear = date.Year;
             int putSameYearDay;
 
             if (inQuarter == 1)
             {
-                putSameYearDay = DateTime.DaysInMonth(putSameYearMonth, 3);
-                return DateTime.Parse(CleanDate(new DateTime(putSameYearMonth, 3, putSameYearDay, 23, 59, 59, 999).ToString()));
+                putSameYearDay = DateTime.DaysInMonth(putSameYear, 3);
+                return DateTime.Parse(CleanDate(new DateTime(putSameYear, 3, putSameYearDay, 23, 59, 59, 999).ToString()));
             }
             else if (inQuarter == 2)
             {
-                putSameYearDay = DateTime.DaysInMonth(putSameYearMonth, 6);
-                return DateTime.Parse(CleanDate(new DateTime(putSameYearMonth, 6, putSameYearDay, 23, 59, 59, 999).ToString()));
+                putSameYearDay = DateTime.DaysInMonth(putSameYear, 6);
+                return DateTime.Parse(CleanDate(new DateTime(putSameYear, 6, putSameYearDay, 23, 59, 59, 999).ToString()));
             }
             else if (inQuarter == 3)
             {
-                putSameYearDay = DateTime.DaysInMonth(putSameYearMonth, 9);
-                return DateTime.Parse(CleanDate(new DateTime(putSameYearMonth, 9, putSameYearDay, 23, 59, 59, 999).ToString()));
+                putSameYearDay = DateTime.DaysInMonth(putSameYear, 9);
+                return DateTime.Parse(CleanDate(new DateTime(putSameYear, 9, putSameYearDay, 23, 59, 59, 999).ToString()));
             }
             else
             {
-                putSameYearDay = DateTime.DaysInMonth(putSameYearMonth, 12);
-                return DateTime.Parse(CleanDate(new DateTime(putSameYearMonth, 12, putSameYearDay, 23, 59, 59, 999).ToString()));
+                putSameYearDay = DateTime.DaysInMonth(putSameYear, 12);
+                return DateTime.Parse(CleanDate(new DateTime(putSameYear, 12, putSameYearDay, 23, 59, 59, 999).ToString()));
             }
         }
 
@@ -1766,7 +1766,7 @@ namespace Common
             fromDate = new DateTime(fromDate.Year, fromDate.Month, fromDate.Day);
             toDate = new DateTime(toDate.Year, toDate.Month, toDate.Day);
 
-            int iTempInterest = 0;
+            int iTempDays = 0;
             DateTime tempFromDate = fromDate;
             while (fromDate < toDate)
             {
@@ -1775,13 +1775,13 @@ namespace Common
                     break;
                 }
                 fromDate = fromDate.AddMonths(1);
-                iTempInterest = iTempInterest + monthDayDifference(tempFromDate, fromDate);
+                iTempDays = iTempDays + monthDayDifference(tempFromDate, fromDate);
                 tempFromDate = fromDate;
             }
             TimeSpan spDiff = toDate.Subtract(fromDate);
-            iTempInterest = iTempInterest + spDiff.Days;
+            iTempDays = iTempDays + spDiff.Days;
 
-            return iTempInterest;
+            return iTempDays;
         }
 
         private static int monthDayDifference(DateTime fromDate, DateTime toDate)
@@ -1869,18 +1869,18 @@ namespace Common
             {
                 strIP = System.Net.Dns.GetHostEntry(strHostName).AddressList[iTemp].ToString();
 
-                int iTemp2 = 0;
+                int dotCount = 0;
                 if (strIP.Length <= 20)
                 {
                     foreach (char strdot in strIP)
                     {
                         if (strdot.ToString() == ".")
                         {
-                            iTemp2++;
+                            dotCount++;
                         }
                     }
 
-                    if (isNumber(strIP.Substring(0, 1)) && isNumber(strIP.Substring(strIP.Length - 1, 1)) && iTemp2 == 3)
+                    if (isNumber(strIP.Substring(0, 1)) && isNumber(strIP.Substring(strIP.Length - 1, 1)) && dotCount == 3)
                     {
                         break;
                     }
